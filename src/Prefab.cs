@@ -58,7 +58,7 @@ public partial class Prefab : INeighborBlockCache, IChunkAccess {
 
 						MeshGeneratorPrefab meshGenerator = new(this);
 						Vector3i min = new(x, y, z);
-						Vector3i max = new(x + 15, y + kChunkHeight, z + 16);
+						Vector3i max = new(x + 16, y + kChunkHeight, z + 16);
 
 						if (_genTerrain & _genBlockShapes) {
 							meshGenerator.GenerateMeshOffset(min, max, chunkMeshes);

@@ -1,0 +1,3 @@
+public static class Log {
+	public static void Out(string _text) => System.Console.WriteLine(_text);
+}
