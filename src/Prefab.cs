@@ -47,7 +47,7 @@ public partial class Prefab : INeighborBlockCache, IChunkAccess {
 
 						VoxelMesh[] chunkMeshes = new VoxelMesh[6];
 						for (int i = 0; i < chunkMeshes.Length; i++) {
-							if (i == 5) {
+							if (i == MeshDescription.MESH_TERRAIN) {
 								chunkMeshes[i] = new VoxelMeshTerrain(i, 500) {
 									IsPreviewVoxelMesh = true
 								};
