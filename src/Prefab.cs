@@ -99,11 +99,11 @@ public partial class Prefab : INeighborBlockCache, IChunkAccess {
 												Vector3 blockPos = pos.ToVector3() + rotatedOffset;
 												GameObject model = GameObjectPool.Instance.GetObjectForType(entity.modelName);
 												if (model != null) {
-													Transform transform2 = model.transform;
-													transform2.parent = blockEntities.transform;
-													transform2.localScale = Vector3.one;
-													transform2.localPosition = blockPos;
-													transform2.localRotation = rotation;
+													Transform modelTransform = model.transform;
+													modelTransform.parent = blockEntities.transform;
+													modelTransform.localScale = Vector3.one;
+													modelTransform.localPosition = blockPos;
+													modelTransform.localRotation = rotation;
 
 												}
 											}
