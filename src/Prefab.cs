@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.IO.Compression;
 using UnityEngine;
 
 public partial class Prefab : INeighborBlockCache, IChunkAccess {
